@@ -40,7 +40,7 @@ public static class Program
             case "exit": shown?.SendMessage("OnMouseExit"); break;
             case "mouse": Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0); break;
             case "wait":
-                for (float time = 0; time < float.Parse(words[1]); time += 0.25f) Engine.Frame(0.25f);
+                for (float time = 0, seconds = float.Parse(words[1]); time < seconds; time += 0.25f) Engine.Frame(0.25f);
                 break;
         }
         Engine.Frame(0);
