@@ -18,9 +18,8 @@ public class GrabStick : MonoBehaviour
 
     void OnMouseDown()
     {
-        // Requires the marshmallow first; didGetStick is never checked, so clicking again repeats
-        // these steps.
-        if (gameController.GetComponent<GameControls>().didGetMarshmallow == true)
+        // Requires the marshmallow first, and counts once per round.
+        if (gameController.GetComponent<GameControls>().didGetMarshmallow == true && gameController.GetComponent<GameControls>().didGetStick == false)
         {
             gameController.GetComponent<GameControls>().didGetStick = true;
             gameController.GetComponent<GameControls>().MoveCameraUp();

@@ -59,7 +59,7 @@ public class GameTests
         var controls = Load("Game");
         Play("click DownButton", "enter Stick", "click Stick");
         Assert.False(Shown("StickTooltip") || Shown("StickCursor") || controls.didGetStick);
-        Play("click Marshmallows", "click Stick");
+        Play("click Marshmallows", "click Stick", "click Stick");
         Assert.True(controls.didGetStick);
         Assert.Equal(new[] { "PlayAnimation", "PlayAnimation" }, Camera().triggers);
         Assert.True(Shown("StickCursor"));
@@ -88,7 +88,7 @@ public class GameTests
         Assert.Equal("idle", fire.stickCursor.sprite.name);
         Play("click DownButton", "click Marshmallows", "click Stick", "mouse 1 1", "enter Fire");
         Assert.True(Shown("FireTooltip"));
-        Play("click Fire", "mouse 2 2", "wait 7.75");
+        Play("click Fire", "click Stick", "mouse 2 2", "wait 7.75");
         Assert.False(Shown("FireTooltip") || fire.canClick);
         Assert.Equal("roasting", fire.stickCursor.sprite.name);
         Assert.Equal(new Vector3(1, 1, 0), cursor.position);
